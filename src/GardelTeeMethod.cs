@@ -15,7 +15,7 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
                 double num = 0.0;
                 // Angle is in degrees and converted to radians. At 90 degrees the cosine is a tiny
                 // nonzero value, not exactly zero.
-                double num2 = Math.Cos((angle * 3.1415926535897931) / 180.0);
+                double num2 = Math.Cos((angle * Math.PI) / 180.0);
                 // An Aratio of zero makes this infinite, so the result becomes infinite or NaN.
                 double num3 = 1.0 / Aratio;
                 double num4 = -0.92 * Math.Pow(1.0 - Qratio, 2.0);
@@ -28,7 +28,7 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
             {
                 double num7 = 0.0;
                 // This uses half the branch angle, in radians. At 90 degrees the tangent is 1.
-                double num8 = Math.Tan(((0.5 * angle) * 3.1415926535897931) / 180.0);
+                double num8 = Math.Tan(((0.5 * angle) * Math.PI) / 180.0);
                 double num9 = 1.0 / Aratio;
                 double num10 = 0.95 * Math.Pow(1.0 - Qratio, 2.0);
                 double num11 = (1.3 * num8) - 0.3 + ((0.4 * num9) - 0.1) * num9;
@@ -46,7 +46,7 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
             if (flow_mode == TeeType.Combiner)
             {
                 double num = 0.0;
-                double num2 = Math.Cos((angle * 3.1415926535897931) / 180.0);
+                double num2 = Math.Cos((angle * Math.PI) / 180.0);
                 double num3 = 1.0 / Aratio;
                 double num4 = 0.03 * Math.Pow(1.0 - Qratio, 2.0);
                 double num5 = -((1.0 + (((1.62 - Math.Sqrt(num)) * ((num3 * num2) - 1.0)) - (0.38 * (1.0 - (1.0 / num3))))) * Math.Pow(Qratio, 2.0));
