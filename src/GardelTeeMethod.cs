@@ -12,29 +12,29 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
             double k13 = 0.0;
             if (flow_mode == TeeType.Combiner)
             {
-                double num = 0.0;
+                double radiusRatio = 0.0;
                 // Angle is in degrees and converted to radians. At 90 degrees the cosine is a tiny
                 // nonzero value, not exactly zero.
-                double num2 = Math.Cos((angle * Math.PI) / 180.0);
+                double cosAngle = Math.Cos((angle * Math.PI) / 180.0);
                 // An Aratio of zero makes this infinite, so the result becomes infinite or NaN.
-                double num3 = 1.0 / Aratio;
-                double num4 = -0.92 * Math.Pow(1.0 - Qratio, 2.0);
-                double num5 = -((((1.2 - Math.Sqrt(num)) * ((num3 * num2) - 1.0)) + ((0.8 * (1.0 - (num3 * num3))) - ((num3 - 1.0) * num2))) * Math.Pow(Qratio, 2.0));
-                // Here 1/num3 equals Aratio again, so the factor reduces to 2 - Aratio.
-                double num6 = ((2.0 - (1.0 / num3)) * Qratio) * (1.0 - Qratio);
-                k13 = num4 + num5 + num6;
+                double inverseAratio = 1.0 / Aratio;
+                double term1 = -0.92 * Math.Pow(1.0 - Qratio, 2.0);
+                double term2 = -((((1.2 - Math.Sqrt(radiusRatio)) * ((inverseAratio * cosAngle) - 1.0)) + ((0.8 * (1.0 - (inverseAratio * inverseAratio))) - ((inverseAratio - 1.0) * cosAngle))) * Math.Pow(Qratio, 2.0));
+                // Here 1/inverseAratio equals Aratio again, so the factor reduces to 2 - Aratio.
+                double term3 = ((2.0 - (1.0 / inverseAratio)) * Qratio) * (1.0 - Qratio);
+                k13 = term1 + term2 + term3;
             }
             else if (flow_mode == TeeType.Divider)
             {
-                double num7 = 0.0;
+                double radiusRatio = 0.0;
                 // This uses half the branch angle, in radians. At 90 degrees the tangent is 1.
-                double num8 = Math.Tan(((0.5 * angle) * Math.PI) / 180.0);
-                double num9 = 1.0 / Aratio;
-                double num10 = 0.95 * Math.Pow(1.0 - Qratio, 2.0);
-                double num11 = (1.3 * num8) - 0.3 + ((0.4 * num9) - 0.1) * num9;
-                double num12 = (1.0 - (0.9 * Math.Sqrt(num9 * num7))) * Math.Pow(Qratio, 2.0);
-                double num13 = ((0.4 * (num9 + 1.0)) * num8) * Qratio * (1.0 - Qratio);
-                k13 = (num10 + (num11 * num12)) + num13;
+                double tanHalfAngle = Math.Tan(((0.5 * angle) * Math.PI) / 180.0);
+                double inverseAratio = 1.0 / Aratio;
+                double term1 = 0.95 * Math.Pow(1.0 - Qratio, 2.0);
+                double term2Geometry = (1.3 * tanHalfAngle) - 0.3 + ((0.4 * inverseAratio) - 0.1) * inverseAratio;
+                double term2Flow = (1.0 - (0.9 * Math.Sqrt(inverseAratio * radiusRatio))) * Math.Pow(Qratio, 2.0);
+                double term3 = ((0.4 * (inverseAratio + 1.0)) * tanHalfAngle) * Qratio * (1.0 - Qratio);
+                k13 = (term1 + (term2Geometry * term2Flow)) + term3;
             }
             return k13;
         }
@@ -45,22 +45,22 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
             double k23 = 0.0;
             if (flow_mode == TeeType.Combiner)
             {
-                double num = 0.0;
-                double num2 = Math.Cos((angle * Math.PI) / 180.0);
-                double num3 = 1.0 / Aratio;
-                double num4 = 0.03 * Math.Pow(1.0 - Qratio, 2.0);
-                double num5 = -((1.0 + (((1.62 - Math.Sqrt(num)) * ((num3 * num2) - 1.0)) - (0.38 * (1.0 - (1.0 / num3))))) * Math.Pow(Qratio, 2.0));
-                double num6 = ((2.0 - (1.0 / num3)) * Qratio) * (1.0 - Qratio);
-                k23 = (num4 + num5) + num6;
+                double radiusRatio = 0.0;
+                double cosAngle = Math.Cos((angle * Math.PI) / 180.0);
+                double inverseAratio = 1.0 / Aratio;
+                double term1 = 0.03 * Math.Pow(1.0 - Qratio, 2.0);
+                double term2 = -((1.0 + (((1.62 - Math.Sqrt(radiusRatio)) * ((inverseAratio * cosAngle) - 1.0)) - (0.38 * (1.0 - (1.0 / inverseAratio))))) * Math.Pow(Qratio, 2.0));
+                double term3 = ((2.0 - (1.0 / inverseAratio)) * Qratio) * (1.0 - Qratio);
+                k23 = (term1 + term2) + term3;
             }
             else if (flow_mode == TeeType.Divider)
             {
                 // The divider run coefficient depends only on Qratio. For example, Qratio 0.5
                 // gives 0.03 - 0.13 + 0.145 = 0.045.
-                double num7 = 0.03;
-                double num8 = -0.26 * Qratio;
-                double num9 = 0.58 * Math.Pow(Qratio, 2.0);
-                k23 = (num7 + num8) + num9;
+                double term1 = 0.03;
+                double term2 = -0.26 * Qratio;
+                double term3 = 0.58 * Math.Pow(Qratio, 2.0);
+                k23 = (term1 + term2) + term3;
             }
             return k23;
         }
