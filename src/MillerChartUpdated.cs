@@ -283,8 +283,6 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
 
             double x0, x1, x2, x3, x4;
             double ret_val, k_max = 1.0E10, k_min = -1.0E10;
-            double Q_temp;
-            double A_temp;
 
             double kMillerOriginal = double.NaN;
 
@@ -299,13 +297,11 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
                 return kMillerOriginal;
             }
 
-            Q_temp = Qratio;
-            A_temp = Aratio;
             // The five network inputs must stay in this order (Q, A, Q², A², Q·A), because every
             // weight in the m13_*_new functions is tied to one input position. For Q = 0.5 and A =
             // 0.4 the inputs are 0.5, 0.4, 0.25, 0.16 and 0.2.
-            x0 = Q_temp;
-            x1 = A_temp;
+            x0 = Qratio;
+            x1 = Aratio;
             x2 = x0 * x0;
             x3 = x1 * x1;
             x4 = x0 * x1;
@@ -388,8 +384,6 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
             kStatus = MillerChartStatus.OK;
             double x0, x1, x2, x3, x4;
             double ret_val, k_max = 1.0E10, k_min = -1.0E10;
-            double Q_temp;
-            double A_temp;
 
             double kMillerOriginal = double.NaN;
 
@@ -402,12 +396,9 @@ namespace BelneLia.Hydraulics.TeeJunctionMethodLib
                 return kMillerOriginal;
             }
 
-            Q_temp = Qratio;
-            A_temp = Aratio;
-
             // The input order must match the m13_5/7/9 weights: Q, A, Q², A², Q·A.
-            x0 = Q_temp;
-            x1 = A_temp;
+            x0 = Qratio;
+            x1 = Aratio;
             x2 = x0 * x0;
             x3 = x1 * x1;
             x4 = x0 * x1;
